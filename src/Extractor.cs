@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 
 namespace MassEffect2Afc2Ogg
@@ -6,12 +7,12 @@ namespace MassEffect2Afc2Ogg
     {
         public static void Extract(string path)
         {
-            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
+            using FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
             BinaryReader br = new BinaryReader(fs);
             int fileStartPosition = 0;
             fs.Position = 0;
             long length = 0;
-            while (fs.Position < fs.Length)
+            while (fs.Length - fs.Position >= 4)
             {
                 int x = br.ReadInt32();
                 // 0x46464952 is the little-endian RIFF tag. Tags are only checked at the offsets
@@ -32,10 +33,10 @@ namespace MassEffect2Afc2Ogg
                     length = br.ReadInt32() + 8;
                     // Rewinds to the tag so the copied clip keeps its header.
                     fs.Position -= 8;
-                    FileStream fs2 = new FileStream(newpath, FileMode.Create, FileAccess.Write);
+                    using FileStream fs2 = new FileStream(newpath, FileMode.Create, FileAccess.Write);
                     BinaryWriter bw = new BinaryWriter(fs2);
                     byte[] b = new byte[length];
-                    br.Read(b, 0, (int)length);
+                    Array.Resize(ref b, br.Read(b, 0, (int)length));
                     bw.Write(b);
                     fs2.Close();
                 }

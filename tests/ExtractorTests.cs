@@ -28,5 +28,18 @@ namespace MassEffect2Afc2Ogg
             Assert.Equal(first, File.ReadAllBytes(Path.Combine(dir, "music.001.wav")));
             Assert.Equal(second, File.ReadAllBytes(Path.Combine(dir, "music.002.wav")));
         }
+
+        [Fact]
+        public void MainIgnoresTailShorterThanATag()
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            string archive = Path.Combine(dir, "music.afc");
+            byte[] clip = Clip("WAVEabcd");
+            File.WriteAllBytes(archive, clip.Concat(new byte[3]).ToArray());
+
+            Assert.Equal(0, Program.Main(new string[] { archive }));
+
+            Assert.Equal(clip, File.ReadAllBytes(Path.Combine(dir, "music.001.wav")));
+        }
     }
 }
