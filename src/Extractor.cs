@@ -9,7 +9,7 @@ namespace MassEffect2Afc2Ogg
         {
             using FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
             BinaryReader br = new BinaryReader(fs);
-            int fileStartPosition = 0;
+            int clipNumber = 0;
             fs.Position = 0;
             long length = 0;
             while (fs.Length - fs.Position >= 4)
@@ -19,8 +19,8 @@ namespace MassEffect2Afc2Ogg
                 // this loop lands on.
                 if (x == 0x46464952)
                 {
-                    fileStartPosition++;
-                    string newpath = fileStartPosition.ToString();
+                    clipNumber++;
+                    string newpath = clipNumber.ToString();
                     while (newpath.Length < 3)
                     {
                         newpath = '0' + newpath;
