@@ -14,10 +14,10 @@ namespace MassEffect2Afc2Ogg
             long length = 0;
             while (fs.Length - fs.Position >= 4)
             {
-                int x = br.ReadInt32();
+                int tag = br.ReadInt32();
                 // 0x46464952 is the little-endian RIFF tag. Tags are only checked at the offsets
                 // this loop lands on.
-                if (x == 0x46464952)
+                if (tag == 0x46464952)
                 {
                     clipNumber++;
                     string newpath = clipNumber.ToString();
